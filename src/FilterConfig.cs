@@ -1,0 +1,12 @@
+using System.Web;
+using System.Web.Mvc;
+namespace Tutorial_Site
+{
+    public class FilterConfig
+    {
+        public static void RegisterGlobalFilters(GlobalFilterCollection filters)
+        {
+            filters.Add(new HandleErrorAttribute());
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using System.Web;
+namespace Tutorial_Site.Models
+{
+    public class ContentFile:IContentPrository
+    {
+        public string getContent(string Concept)
+        {
+            string[] lines = File.ReadAllLines(@"E:\6th semester\Programs\Tutorial Site\Tutorial Site\Files\content.txt");
+
+            foreach (string line in lines)
+            {
+
+                string[] words = line.Split(':');
+                if (words[0] == Concept)
+                {
+                    return words[1];
+                }
+
+            }
+
+            return "casey";
+ 
+            
+        }
+    
+    }
+
+}

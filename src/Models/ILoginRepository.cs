@@ -1,0 +1,10 @@
+using System.Web;
+
+namespace Tutorial_Site.Models
+{
+    public interface ILoginRepository
+    {
+        int loginVerify();
+
+    }
+}
