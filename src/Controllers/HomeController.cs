@@ -162,7 +162,7 @@ namespace Tutorial_Site.Controllers
                     {
                         var file = Request.Files[i];
                         string fileName = Path.GetFileName(file.FileName);
-                        string videoFolder = Path.GetFullPath(Server.MapPath("~\\Videos\\"));
+                        string videoFolder = Path.GetFullPath(Server.MapPath("~/Videos/"));
                         if (!videoFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             videoFolder += Path.DirectorySeparatorChar;

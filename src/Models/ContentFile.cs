@@ -7,7 +7,7 @@ namespace Tutorial_Site.Models
     {
         public string getContent(string Concept)
         {
-            string[] lines = File.ReadAllLines(@"E:\6th semester\Programs\Tutorial Site\Tutorial Site\Files\content.txt");
+            string[] lines = File.ReadAllLines(HttpContext.Current.Server.MapPath("~/Files/content.txt"));
 
             foreach (string line in lines)
             {

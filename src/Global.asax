@@ -1,0 +1,1 @@
+<%@ Application Inherits="Tutorial_Site.MvcApplication" Language="C#" %>
