@@ -8,6 +8,7 @@ site=$PWD/src
 run=$PWD/run/$port
 mkdir -p "$run"
 dotnet build src -nologo -v q
+[ -f src/App_Data/tutorial.db ] || sqlite3 src/App_Data/tutorial.db < src/App_Data/schema.sql
 cat > "$run/nginx.conf" <<CONF
 user root;
 pid $run/nginx.pid;

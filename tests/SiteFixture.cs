@@ -28,6 +28,31 @@ namespace Tutorial_Site.Tests
             return new HttpClient(handler) { BaseAddress = new Uri($"http://127.0.0.1:{Port}/") };
         }
 
+        // Creates an account through the form's action and returns its email; its password is "secret".
+        public async Task<string> CreateAccount(HttpClient client)
+        {
+            var email = $"{Guid.NewGuid():N}@example.test";
+            var form = new Dictionary<string, string> { ["firstName"] = "Ada", ["email"] = email, ["password"] = "secret", ["dateOfBirth"] = "1990-01-02" };
+            (await client.PostAsync("/Home/getInfo", new FormUrlEncodedContent(form))).EnsureSuccessStatusCode();
+            return email;
+        }
+
+        public async Task<string> LogIn(HttpClient client, string email, string password = "secret")
+        {
+            var form = new Dictionary<string, string> { ["username"] = email, ["password"] = password };
+            return await (await client.PostAsync("/Home/login", new FormUrlEncodedContent(form))).Content.ReadAsStringAsync();
+        }
+
+        // Runs SQL on the site's database with the sqlite3 shell, as an operator would; email is bound to @email.
+        public void Sql(string sql, string email)
+        {
+            var shell = Process.Start(new ProcessStartInfo("sqlite3", $"{Root}/src/App_Data/tutorial.db") { RedirectStandardInput = true })!;
+            shell.StandardInput.WriteLine($".parameter set @email '{email}'");
+            shell.StandardInput.WriteLine(sql);
+            shell.StandardInput.Close();
+            shell.WaitForExit();
+        }
+
         public void Dispose()
         {
             foreach (var pid in Directory.GetFiles($"{Root}/run/{Port}", "*.pid"))
