@@ -2,16 +2,10 @@ using Xunit;
 
 namespace Tutorial_Site.Tests
 {
-    [Collection("site")]
-    public class AccountTests
+    public class AccountTests : SiteTests
     {
-        private readonly SiteFixture site;
-        private readonly HttpClient client;
-
-        public AccountTests(SiteFixture site)
+        public AccountTests(SiteFixture site) : base(site)
         {
-            this.site = site;
-            client = site.Client();
         }
 
         [Fact]

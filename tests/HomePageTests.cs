@@ -2,14 +2,10 @@ using Xunit;
 
 namespace Tutorial_Site.Tests
 {
-    [Collection("site")]
-    public class HomePageTests
+    public class HomePageTests : SiteTests
     {
-        private readonly HttpClient client;
-
-        public HomePageTests(SiteFixture site)
+        public HomePageTests(SiteFixture site) : base(site)
         {
-            client = site.Client();
         }
 
         [Fact]

@@ -3,23 +3,10 @@ using Xunit;
 
 namespace Tutorial_Site.Tests
 {
-    [Collection("site")]
-    public class QuestionTests
+    public class QuestionTests : SiteTests
     {
-        private readonly SiteFixture site;
-        private readonly HttpClient client;
-        private readonly string tag = Guid.NewGuid().ToString("N");
-
-        public QuestionTests(SiteFixture site)
+        public QuestionTests(SiteFixture site) : base(site)
         {
-            this.site = site;
-            client = site.Client();
-        }
-
-        private async Task<string> Post(string path, string field, string value)
-        {
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { [field] = value });
-            return await (await client.PostAsync(path, form)).Content.ReadAsStringAsync();
         }
 
         [Fact]

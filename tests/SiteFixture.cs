@@ -62,6 +62,27 @@ namespace Tutorial_Site.Tests
         }
     }
 
+    // What the test classes share: the started site and a browser of their own.
+    [Collection("site")]
+    public abstract class SiteTests
+    {
+        protected readonly SiteFixture site;
+        protected readonly HttpClient client;
+        protected readonly string tag = Guid.NewGuid().ToString("N");
+
+        protected SiteTests(SiteFixture site)
+        {
+            this.site = site;
+            client = site.Client();
+        }
+
+        protected async Task<string> Post(string path, string field, string value)
+        {
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { [field] = value });
+            return await (await client.PostAsync(path, form)).Content.ReadAsStringAsync();
+        }
+    }
+
     [CollectionDefinition("site")]
     public class SiteCollection : ICollectionFixture<SiteFixture>
     {

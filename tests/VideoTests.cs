@@ -3,17 +3,10 @@ using Xunit;
 
 namespace Tutorial_Site.Tests
 {
-    [Collection("site")]
-    public class VideoTests
+    public class VideoTests : SiteTests
     {
-        private readonly SiteFixture site;
-        private readonly HttpClient client;
-        private readonly string tag = Guid.NewGuid().ToString("N");
-
-        public VideoTests(SiteFixture site)
+        public VideoTests(SiteFixture site) : base(site)
         {
-            this.site = site;
-            client = site.Client();
         }
 
         // Uploads the files in one form, as the upload page does, and returns the id that searchVideo links to each.
@@ -54,8 +47,7 @@ namespace Tutorial_Site.Tests
             var ids = await Upload($"one-{tag}.mp4", $"two-{tag}.mp4");
             var email = await site.CreateAccount(client);
             await site.LogIn(client, email);
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["comment"] = "Clear, thanks " + tag });
-            (await client.PostAsync($"/Home/submitComment/{ids[0]}", form)).EnsureSuccessStatusCode();
+            await Post($"/Home/submitComment/{ids[0]}", "comment", "Clear, thanks " + tag);
             Assert.Contains($"{email}: Clear, thanks {tag}", await client.GetStringAsync($"/Home/VideoTutorial/{ids[0]}"));
             Assert.DoesNotContain(tag + "</p>", await client.GetStringAsync($"/Home/VideoTutorial/{ids[1]}"));
         }
