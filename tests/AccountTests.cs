@@ -14,6 +14,7 @@ namespace Tutorial_Site.Tests
             Assert.Contains("action=\"/Home/getInfo\"", await client.GetStringAsync("/Home/CreateAccount"));
             var email = await site.CreateAccount(client);
             var page = await site.LogIn(client, email);
+            Assert.DoesNotContain("secret", site.Sql("SELECT password FROM userInfo WHERE email = @email;", email));
             Assert.Contains("/Home/logout1", page);
             Assert.DoesNotContain("/Home/uploadVideo", page);
             Assert.Equal("true", await client.GetStringAsync("/Home/getSession"));
@@ -36,9 +37,7 @@ namespace Tutorial_Site.Tests
         [Fact]
         public async Task AdminSeesTheUploadLink()
         {
-            var email = await site.CreateAccount(client);
-            site.Sql("UPDATE userInfo SET admin = 1 WHERE email = @email;", email);
-            Assert.Contains("/Home/uploadVideo", await site.LogIn(client, email));
+            Assert.Contains("/Home/uploadVideo", await site.LogInAsAdmin(client));
         }
     }
 }

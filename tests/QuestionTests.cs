@@ -22,6 +22,7 @@ namespace Tutorial_Site.Tests
             Assert.True(answer.Success);
             var aid = answer.Groups[1].Value;
             Assert.Contains($"{email}: A keyword (1 likes)", await client.GetStringAsync($"/Home/rateAns/{aid}"));
+            Assert.Equal("false", await client.GetStringAsync($"/Home/likeQuestion/{aid}"));
             Assert.Contains($"{email}: A keyword (2 likes)", await client.GetStringAsync($"/Home/test/{aid}"));
         }
 

@@ -43,14 +43,22 @@ namespace Tutorial_Site.Tests
             return await (await client.PostAsync("/Home/login", new FormUrlEncodedContent(form))).Content.ReadAsStringAsync();
         }
 
-        // Runs SQL on the site's database with the sqlite3 shell, as an operator would; email is bound to @email.
-        public void Sql(string sql, string email)
+        // Creates an account, makes it an admin and logs it in; returns the page that the login shows.
+        public async Task<string> LogInAsAdmin(HttpClient client)
         {
-            var shell = Process.Start(new ProcessStartInfo("sqlite3", $"{Root}/src/App_Data/tutorial.db") { RedirectStandardInput = true })!;
+            var email = await CreateAccount(client);
+            Sql("UPDATE userInfo SET admin = 1 WHERE email = @email;", email);
+            return await LogIn(client, email);
+        }
+
+        // Runs SQL on the site's database with the sqlite3 shell, as an operator would; email is bound to @email.
+        public string Sql(string sql, string email)
+        {
+            var shell = Process.Start(new ProcessStartInfo("sqlite3", $"{Root}/src/App_Data/tutorial.db") { RedirectStandardInput = true, RedirectStandardOutput = true })!;
             shell.StandardInput.WriteLine($".parameter set @email '{email}'");
             shell.StandardInput.WriteLine(sql);
             shell.StandardInput.Close();
-            shell.WaitForExit();
+            return shell.StandardOutput.ReadToEnd();
         }
 
         public void Dispose()

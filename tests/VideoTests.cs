@@ -9,9 +9,10 @@ namespace Tutorial_Site.Tests
         {
         }
 
-        // Uploads the files in one form, as the upload page does, and returns the id that searchVideo links to each.
+        // Uploads the files in one form as an admin, as the upload page does, and returns the id that searchVideo links to each.
         private async Task<string[]> Upload(params string[] names)
         {
+            await site.LogInAsAdmin(client);
             var form = new MultipartFormDataContent();
             foreach (var name in names)
             {
@@ -39,6 +40,15 @@ namespace Tutorial_Site.Tests
             Assert.DoesNotContain($"loops-{tag}.mp4", found);
             Assert.Contains($"<video src=\"/Videos/intro-{tag}.mp4\"", await client.GetStringAsync($"/Home/VideoTutorial/{ids[0]}"));
             Assert.Equal($"video of intro-{tag}.mp4", await client.GetStringAsync($"/Videos/intro-{tag}.mp4"));
+        }
+
+        [Fact]
+        public async Task OnlyAnAdminUploadsAndOnlyVideos()
+        {
+            var form = new MultipartFormDataContent { { new StringContent("video"), "video", $"guest-{tag}.mp4" } };
+            Assert.Equal(403, (int)(await client.PostAsync("/Home/Save", form)).StatusCode);
+            Assert.Equal("", (await Upload($"page-{tag}.aspx"))[0]);
+            Assert.False(File.Exists($"{site.Root}/src/Videos/page-{tag}.aspx"));
         }
 
         [Fact]

@@ -158,6 +158,10 @@ namespace Tutorial_Site.Controllers
         }
         public ActionResult Save() 
         {
+                    if (!"1".Equals(Session["admin"]))
+                    {
+                        return new HttpStatusCodeResult(403);
+                    }
                     for (int i = 0; i < Request.Files.Count; i++)
                     {
                         var file = Request.Files[i];
@@ -169,6 +173,7 @@ namespace Tutorial_Site.Controllers
                         }
                         string target = Path.GetFullPath(Path.Combine(videoFolder, fileName));
                         if (String.IsNullOrEmpty(fileName) ||
+                            !new[] { ".mp4", ".webm", ".ogg" }.Contains(Path.GetExtension(fileName).ToLowerInvariant()) ||
                             !target.StartsWith(videoFolder, StringComparison.OrdinalIgnoreCase) ||
                             target.Length == videoFolder.Length)
                         {
@@ -194,14 +199,14 @@ namespace Tutorial_Site.Controllers
                     ViewBag.video = (s.SearchVideo(search)); 
                    return  View("HomeVideoPage");
                 }
-        public JsonResult likeQuestion()
+        public JsonResult likeQuestion(int? id)
         {
            
                 DBHandling db = new DBHandling();
                 bool b = true;
                 if (Session["username"] != null)
                 {
-                    b = db.like();
+                    b = db.like(id ?? default(int));
                 }
                 else {
                     b = false;

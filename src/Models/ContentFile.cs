@@ -12,7 +12,7 @@ namespace Tutorial_Site.Models
             foreach (string line in lines)
             {
 
-                string[] words = line.Split(':');
+                string[] words = line.Split(new[] { ':' }, 2);
                 if (words[0] == Concept)
                 {
                     return words[1];

@@ -4,6 +4,7 @@ namespace Tutorial_Site.Models
     using System.Collections.Generic;
     using System.Linq;
     using System.Web;
+    using System.Web.Helpers;
     using Tutorial_Site.BussinessObjects;
 
     public class DBHandling
@@ -11,6 +12,7 @@ namespace Tutorial_Site.Models
 
         public void AddUserInfo(userInfo uinfo) {
             CTutorialEntities4 con = new CTutorialEntities4();
+            uinfo.password = Crypto.HashPassword(uinfo.password);
             con.userInfoes.Add(uinfo);
             con.SaveChanges();
         }
@@ -103,13 +105,13 @@ namespace Tutorial_Site.Models
             return v;
         }
 
-        public Boolean like()
+        public Boolean like(int id)
         {
             string email = HttpContext.Current.Session["username"].ToString();
             
             CTutorialEntities4 con = new CTutorialEntities4();
             if (email != null) { 
-            IQueryable<QuestionLike> query = from x in con.QuestionLikes where (x.username == email) select x;
+            IQueryable<QuestionLike> query = from x in con.QuestionLikes where (x.username == email && x.aid == id) select x;
             if (query.Any())
             {
                 return false;
@@ -123,7 +125,7 @@ namespace Tutorial_Site.Models
             CTutorialEntities4 con = new CTutorialEntities4();
             QuestionLike q = new QuestionLike();
             q.aid = id;
-            q.username = "sample.user@mail.example";
+            q.username = HttpContext.Current.Session["username"] as string;
             q.like =1;
             con.QuestionLikes.Add(q);
             con.SaveChanges();

@@ -2,6 +2,7 @@ namespace Tutorial_Site.Models
 {
     using System.Linq;
     using System.Web;
+    using System.Web.Helpers;
 
     public class LoginRepository:ILoginRepository
     {
@@ -14,7 +15,7 @@ namespace Tutorial_Site.Models
                 var entity = entities.userInfoes.FirstOrDefault(x => x.email == username);
                 if (entity != null)
                 {
-                    if (entity.password == password)
+                    if (Crypto.VerifyHashedPassword(entity.password, password))
                     {
                         if (entity.admin == 1)
                         {
