@@ -1,4 +1,4 @@
-// Adapts System.Data.SQLite.EF6 1.0.115.5 (its copy in bin, at build time) to System.Data.SQLite 2.0.4 over
+// Adapts System.Data.SQLite.EF6 1.0.115.5 (its copy in obj, at build time) to System.Data.SQLite 2.0.4 over
 // Debian's libsqlite3, which stand in here for the site's SQL Server:
 // - its calls of the internal SQLiteConnection.ParseConnectionString(string, bool, bool) get the fourth
 //   argument (bool strict, false) that 2.0.4 has instead;
