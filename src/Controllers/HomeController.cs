@@ -12,7 +12,7 @@ namespace Tutorial_Site.Controllers
     public class HomeController : Controller
     {
         private ILoginRepository iLogin;
-        IContentPrository icp = new ContentFile();
+        IContentRepository icp = new ContentFile();
         public HomeController(ILoginRepository login) 
         {
             iLogin = login;

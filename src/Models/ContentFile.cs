@@ -3,7 +3,7 @@ using System.IO;
 using System.Web;
 namespace Tutorial_Site.Models
 {
-    public class ContentFile:IContentPrository
+    public class ContentFile:IContentRepository
     {
         public string getContent(string Concept)
         {

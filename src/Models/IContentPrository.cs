@@ -1,8 +1,0 @@
-namespace Tutorial_Site.Models
-{
-    public interface IContentPrository
-    {
-        string  getContent(string Comcept);
-
-    }
-}

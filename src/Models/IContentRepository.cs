@@ -1,0 +1,8 @@
+namespace Tutorial_Site.Models
+{
+    public interface IContentRepository
+    {
+        string  getContent(string Concept);
+
+    }
+}
