@@ -52,7 +52,7 @@ namespace Tutorial_Site.Controllers
         public ActionResult VideoTutorial(int? id)
         {
             DBHandling d = new DBHandling();
-            return View(d.getVidio_Commnets(id ?? default(int)));
+            return View(d.getVideo_Comments(id ?? default(int)));
         }
         public ActionResult Question()
         {
@@ -68,7 +68,7 @@ namespace Tutorial_Site.Controllers
                            c.comment1 = cmnt;
                            c.vid = id ?? default(int);
                             d.setComment(c);
-            return View("VideoTutorial", d.getVidio_Commnets(id ?? default(int)));
+            return View("VideoTutorial", d.getVideo_Comments(id ?? default(int)));
         }
         public ActionResult AskQuestion()
         {

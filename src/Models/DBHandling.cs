@@ -33,7 +33,7 @@ namespace Tutorial_Site.Models
             con.comments.Add(c);
             con.SaveChanges();
         }
-        public ModelViewBO getVidio_Commnets(int id) {
+        public ModelViewBO getVideo_Comments(int id) {
             CTutorialEntities4 con = new CTutorialEntities4();
             ModelViewBO ob = new ModelViewBO();
             ob.ListOfVideo = con.videos.ToList();
