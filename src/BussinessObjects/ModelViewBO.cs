@@ -7,15 +7,15 @@ namespace Tutorial_Site.BussinessObjects
     public class ModelViewBO
     {
         private List<video> listOfVideo;
-        private IEnumerable<comment> listOfomnts;
+        private IEnumerable<comment> listOfComments;
         private video currentPlayed;
 
 
 
-        public IEnumerable<comment> ListOfomnts1
+        public IEnumerable<comment> ListOfComments
         {
-            get { return listOfomnts; }
-            set { listOfomnts = value; }
+            get { return listOfComments; }
+            set { listOfComments = value; }
         }
 
         public video CurrentPlayed

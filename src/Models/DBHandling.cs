@@ -40,7 +40,7 @@ namespace Tutorial_Site.Models
             IEnumerable < comment > w = from comments in con.comments
                                         where comments.vid == id
                                         select comments;
-            ob.ListOfomnts1 = w;
+            ob.ListOfComments = w;
             IQueryable<video> x = from y in con.videos where y.Id == id select y;
             foreach (var f in x)
             {
