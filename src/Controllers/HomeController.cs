@@ -32,7 +32,7 @@ namespace Tutorial_Site.Controllers
       
         public ActionResult test(int? id){
             DBHandling d = new DBHandling();
-            d.ratAns(id ?? default(int));
+            d.rateAns(id ?? default(int));
             return View("Question", d.getQuestion_Ans());
         }
         public ActionResult CreateAccount(){
@@ -120,7 +120,7 @@ namespace Tutorial_Site.Controllers
         public ActionResult rateAns(int? id) 
                 {
                     DBHandling d = new DBHandling();
-                    d.ratAns(id ?? default(int));
+                    d.rateAns(id ?? default(int));
 
                     return View("Question", d.getQuestion_Ans());
                 }

@@ -120,7 +120,7 @@ namespace Tutorial_Site.Models
             }
             return false;
         }
-       public int ratAns(int id)
+       public int rateAns(int id)
         {
             CTutorialEntities4 con = new CTutorialEntities4();
             QuestionLike q = new QuestionLike();
