@@ -79,10 +79,8 @@ namespace Tutorial_Site.Models
 
 
         public List<video> getAllVideo() {
-            List<Models.video> query;
             CTutorialEntities4 c = new CTutorialEntities4();
-            query = c.videos.ToList();
-            return query;
+            return c.videos.ToList();
                }
 
         public QuestionAnsModelViewBO searchQ(string q)
@@ -98,11 +96,8 @@ namespace Tutorial_Site.Models
         }
 
         public IEnumerable<video> SearchVideo (string s) {
-            IEnumerable<video> v; 
             CTutorialEntities4 con = new CTutorialEntities4();
-            v = from x in con.videos where (x.videoName.Contains(s) == true) select x;
-           
-            return v;
+            return from x in con.videos where (x.videoName.Contains(s) == true) select x;
         }
 
         public Boolean like(int id)
