@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -46,7 +47,7 @@ namespace Tutorial_Site.Tests
         public async Task OnlyAnAdminUploadsAndOnlyVideos()
         {
             var form = new MultipartFormDataContent { { new StringContent("video"), "video", $"guest-{tag}.mp4" } };
-            Assert.Equal(403, (int)(await client.PostAsync("/Home/Save", form)).StatusCode);
+            Assert.Equal(HttpStatusCode.Forbidden, (await client.PostAsync("/Home/Save", form)).StatusCode);
             Assert.Equal("", (await Upload($"page-{tag}.aspx"))[0]);
             Assert.False(File.Exists($"{site.Root}/src/Videos/page-{tag}.aspx"));
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
@@ -160,7 +161,7 @@ namespace Tutorial_Site.Controllers
         {
                     if (!"1".Equals(Session["admin"]))
                     {
-                        return new HttpStatusCodeResult(403);
+                        return new HttpStatusCodeResult(HttpStatusCode.Forbidden);
                     }
                     for (int i = 0; i < Request.Files.Count; i++)
                     {
